@@ -15,11 +15,15 @@ namespace FacebookHttpLib
         protected HttpClient Client { get; }
         private static readonly IProviderLogger Logger = new TeamcityLogger(LogManager.GetCurrentClassLogger());
         private readonly string _apiUrl;
+        private readonly string _graphUrl;
+        private readonly string _accessToken;
 
         public FacebookApiHandler()
         {
             Client = new HttpClient();
-            _apiUrl = "https://graph.facebook.com/v2.6/me/messages?access_token=ACCESS_TOKEN_PLACEHOLDER";
+            _graphUrl = Environment.GetEnvironmentVariable("FACEBOOK_GRAPH_URL") ?? "https://graph.facebook.com";
+            _accessToken = Environment.GetEnvironmentVariable("FACEBOOK_ACCESS_TOKEN");
+            _apiUrl = $"{_graphUrl}/v2.6/me/messages?access_token={_accessToken}";
         }
 
         /// <summary>
@@ -67,7 +71,7 @@ namespace FacebookHttpLib
         public FacebookProfileModel GetFacebookProfile(string userid)
         {
             var url =
-                $"https://graph.facebook.com/v2.6/{userid}/?fields=first_name,last_name,profile_pic,locale,timezone,gender&access_token=ACCESS_TOKEN_PLACEHOLDER";
+                $"{_graphUrl}/v2.6/{userid}/?fields=first_name,last_name,profile_pic,locale,timezone,gender&access_token={_accessToken}";
             var despose = Client.GetAsync(url).Result;
 
             return JsonConvert.DeserializeObject<FacebookProfileModel>(despose.Content.ReadAsStringAsync().Result);
