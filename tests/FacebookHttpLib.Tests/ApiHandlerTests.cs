@@ -1,8 +1,5 @@
 using System.Net;
 using System.Net.Sockets;
-using FacebookHttpLib.Bot.Models;
-using FacebookHttpLib.Bot.Models.Standard;
-using FacebookHttpLib.Models;
 using GraphApi;
 using Xunit;
 
@@ -32,15 +29,7 @@ namespace FacebookHttpLib.Tests
         [Fact]
         public async Task PostRequestIsTrueOnlyWhenEverySendIsTaken()
         {
-            var model = new FacebookModel
-            {
-                Recipient = new Recipient { Id = "1001" },
-                Message = new Message
-                {
-                    Text = "Hi|@paragraph@|there",
-                    Attachment = new Attachment { Type = "template", Payload = new Payload { TemplateType = "generic", Elements = new[] { new Element { Title = "Menu" } } } }
-                }
-            };
+            var model = ModelTests.Model("Hi|@paragraph@|there");
 
             Assert.True(await new FacebookApiHandler().PostRequest(model));
 

@@ -13,7 +13,7 @@ namespace FacebookHttpLib.Tests
 {
     public class ModelTests
     {
-        private static FacebookModel Model(string text) => new FacebookModel
+        internal static FacebookModel Model(string text) => new FacebookModel
         {
             Recipient = new Recipient { Id = "1001" },
             Message = new Message
