@@ -54,12 +54,14 @@ namespace FacebookHttpLib
             {
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                     // Blocks on the response with .Result instead of awaiting it.
-                    var done = Client.PostAsync(_apiUrl, content).Result;
-                    var resultContent = await done.Content.ReadAsStringAsync();
-                    FacebookApiHandler.Logger.Info(resultContent);
-                    // Any response body containing the substring "error" counts as failure, so a
-                    // successful reply echoing that word would also fail.
-                    return !resultContent.Contains("error");
+                    using (var done = Client.PostAsync(_apiUrl, content).Result)
+                    {
+                        var resultContent = await done.Content.ReadAsStringAsync();
+                        FacebookApiHandler.Logger.Info(resultContent);
+                        // Any response body containing the substring "error" counts as failure, so a
+                        // successful reply echoing that word would also fail.
+                        return !resultContent.Contains("error");
+                    }
                 
             }
         }
@@ -72,9 +74,10 @@ namespace FacebookHttpLib
         {
             var url =
                 $"{_graphUrl}/v2.6/{userid}/?fields=first_name,last_name,profile_pic,locale,timezone,gender&access_token={_accessToken}";
-            var despose = Client.GetAsync(url).Result;
-
-            return JsonConvert.DeserializeObject<FacebookProfileModel>(despose.Content.ReadAsStringAsync().Result);
+            using (var despose = Client.GetAsync(url).Result)
+            {
+                return JsonConvert.DeserializeObject<FacebookProfileModel>(despose.Content.ReadAsStringAsync().Result);
+            }
         }
     }
 
