@@ -54,9 +54,9 @@ namespace FacebookHttpLib
             {
                     content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
                     // Blocks on the response with .Result instead of awaiting it.
-                    using (var done = Client.PostAsync(_apiUrl, content).Result)
+                    using (var response = Client.PostAsync(_apiUrl, content).Result)
                     {
-                        var resultContent = await done.Content.ReadAsStringAsync();
+                        var resultContent = await response.Content.ReadAsStringAsync();
                         FacebookApiHandler.Logger.Info(resultContent);
                         // Any response body containing the substring "error" counts as failure, so a
                         // successful reply echoing that word would also fail.
@@ -74,9 +74,9 @@ namespace FacebookHttpLib
         {
             var url =
                 $"{_graphUrl}/v2.6/{userid}/?fields=first_name,last_name,profile_pic,locale,timezone,gender&access_token={_accessToken}";
-            using (var despose = Client.GetAsync(url).Result)
+            using (var response = Client.GetAsync(url).Result)
             {
-                return JsonConvert.DeserializeObject<FacebookProfileModel>(despose.Content.ReadAsStringAsync().Result);
+                return JsonConvert.DeserializeObject<FacebookProfileModel>(response.Content.ReadAsStringAsync().Result);
             }
         }
     }
