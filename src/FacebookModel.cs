@@ -55,27 +55,27 @@ namespace FacebookHttpLib
         {
             // "a|@paragraph@|b" gives two messages; an empty text gives one empty message; a null
             // text gives none. Empty pieces from adjacent markers are kept.
-            var array = _modelOrigin.Message.Text?.Split(new []{ "|@paragraph@|"}, StringSplitOptions.None) ?? new string[0];
-            array.ForEach(AddWithoutAttachment);
+            var paragraphs = _modelOrigin.Message.Text?.Split(new []{ "|@paragraph@|"}, StringSplitOptions.None) ?? new string[0];
+            paragraphs.ForEach(AddWithoutAttachment);
             AddWithoutText();
         }
 
         private void AddWithoutAttachment(string text)
         {
             // A deep copy is needed because Text and Attachment are changed on the copy's Message.
-            var temp = _modelOrigin.DeepClone();
-            temp.Message.Text = text;
-            temp.Message.Attachment = null;
-            Models.Add(temp);
+            var copy = _modelOrigin.DeepClone();
+            copy.Message.Text = text;
+            copy.Message.Attachment = null;
+            Models.Add(copy);
         }
 
         private void AddWithoutText()
         {
             if(_modelOrigin.Message.Attachment == null) return;
-            var temp = _modelOrigin.DeepClone();
+            var copy = _modelOrigin.DeepClone();
             // Quick replies stay on both the text copies and the attachment copy.
-            temp.Message.Text = null;
-            Models.Add(temp);
+            copy.Message.Text = null;
+            Models.Add(copy);
         }
     }
 
